@@ -1,0 +1,28 @@
+using UnityEngine;
+using DG.Tweening;
+
+public class costumeselection : MonoBehaviour {
+
+ public static   int _costume;
+	public GameObject _next;
+	bool _mybool=false;
+	/// <summary>
+	/// _costume is static, so the choice carries across scene loads. _next jumps in only on the
+	/// first pick.
+	/// </summary>
+	public void selectCostume(int myCos)
+	{
+		MainMenuButton.ClickSounds();
+		_costume=myCos;
+		if(!_mybool)
+		{
+			_next.transform.DOJump(new Vector3(2.51f,3.06f,0),3,1,1,false);
+			_mybool=true;
+		}
+	}
+
+	public void gotonext()
+	{
+		Application.LoadLevel(4);
+	}
+}
