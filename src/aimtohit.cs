@@ -19,10 +19,7 @@ public class aimtohit : MonoBehaviour {
      public GameObject _winPane, _loseP;
     public ParticleSystem _myPart;
 
-    /// <summary>
-    /// Unity only calls OnEnable, so this method as spelled never runs automatically.
-    /// </summary>
-    void OnEnabel()
+    void OnEnable()
     {
         _panel.SetActive(true);
         _panel.transform.position = new Vector3(0.76f, -0.1370001f, 0);
