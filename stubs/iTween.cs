@@ -86,10 +86,6 @@ public class iTween : MonoBehaviour
         elapsed += Time.deltaTime;
         float f = Math.Min(elapsed / time, 1);
         set(f < 1 ? from + (to - from) * f + new Vector3(0, height * (float)Math.Abs(Math.Sin(Math.PI * hops * f)), 0) : to);
-        if (f >= 1)
-        {
-            enabled = false;
-            Destroy(this);
-        }
+        if (f >= 1) Destroy(this);
     }
 }
