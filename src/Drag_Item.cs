@@ -89,7 +89,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
 				}
 				else if (this.up)
 				{
-					if ((float)this.currentSwip.y < (float)(Screen.height / 4))
+					if ((float)this.currentSwip.y > (float)(Screen.height / 4))
 					{
 						this.currentSwip.Normalize();
 						if (this.currentSwip.y > 0f && this.currentSwip.x > -0.5f && this.currentSwip.x < 0.5f)
@@ -107,7 +107,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
 				}
 				else if (this.left)
 				{
-					if ((float)this.currentSwip.y < (float)(Screen.width / 4))
+					if ((float)this.currentSwip.x < (float)(Screen.width / 4 * -1))
 					{
 						this.currentSwip.Normalize();
 						if (this.currentSwip.x < 0f && this.currentSwip.y > -0.5f && this.currentSwip.y < 0.5f)
@@ -127,11 +127,11 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
 				else if (this.right)
 				{
 					Debug.Log("1");
-					if ((float)this.currentSwip.y > (float)(Screen.width / 4 * -1))
+					if ((float)this.currentSwip.x > (float)(Screen.width / 4))
 					{
 						Debug.Log("2");
 						this.currentSwip.Normalize();
-						if (this.currentSwip.x > 0f && this.currentSwip.y > -1f && this.currentSwip.y < 1f)
+						if (this.currentSwip.x > 0f && this.currentSwip.y > -0.5f && this.currentSwip.y < 0.5f)
 						{
 							Debug.Log("right swipe");
 							if (!this.inst)
@@ -139,6 +139,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
 								this.inst = true;
 								this.objGen = false;
 								this.move = UnityEngine.Object.Instantiate<GameObject>(this.preFabInst, Input.mousePosition, Quaternion.identity) as GameObject;
+								this.move.transform.localScale = this.scl;
 							}
 						}
 					}

@@ -90,12 +90,14 @@ public class MainMenuButton : MonoBehaviour {
     }
     public void ExitApplication()
     {
+        PlayerPrefs.SetInt("escbtn", 0);
         Application.Quit();
     }
 
     public void HideAllPanel()
     {
         DialgouOpen = false;
+        PlayerPrefs.SetInt("escbtn", 0);
         EnableAllButons();
         ExistPanel.SetActive(false);
         InAppBuy.SetActive(false);

@@ -73,7 +73,7 @@ public class WatchVideoCaller : MonoBehaviour {
     public void RewardedVideoAdCaller()
     {
         MainMenuButton.ClickSounds();
-        if (GameObject.Find("RewardedVideoCaller").activeInHierarchy)
+        if (GameObject.Find("RewardedVideoCaller") && GameObject.Find("RewardedVideoCaller").activeInHierarchy)
         {
             // Saved before the ad is requested, so ObjectToFind already holds this overlay's name
             // when ShowRewardedAd runs.

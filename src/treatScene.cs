@@ -80,6 +80,7 @@ public class treatScene : MonoBehaviour {
 				MainMenuButton.ClickSounds ();
 				characters.SetActive(false);
 				next.GetComponent<Button>().enabled=false;
+				_char=_can=false;
 				_kidPanel.SetActive(false);
 				_canPanel.SetActive(false);
 				// After the kid at index 4 is done, the scene ends and level 4 loads.

@@ -123,6 +123,28 @@ public class ShopTests : SceneTest
     }
 
     [Theory]
+    [InlineData(0, 1)]
+    [InlineData(-1, 0)]
+    [InlineData(1, 0)]
+    public void OnlyALongStraightSwipeInTheItemsDirectionMakesACopy(float dx, float dy)
+    {
+        Necklaces("neclas");
+        drag.down = false;
+        drag.up = dy > 0;
+        drag.left = dx < 0;
+        drag.right = dx > 0;
+        Press(0, 3);
+        Point(dx, 3 + dy);
+        Host.Frame();
+        Point(5 * (dx + dy), 3 + 5 * (dx + dy));
+        Host.Frame();
+        Assert.Null(drag.move);
+        Point(5 * dx, 3 + 5 * dy);
+        Host.Frame();
+        Assert.NotNull(drag.move);
+    }
+
+    [Theory]
     [InlineData("neclas", 3)]
     [InlineData("bead", -1)]
     public void AnyOtherDropFallsAwayAndIsGoneAfterASecond(string tag, float x)

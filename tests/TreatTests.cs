@@ -53,6 +53,11 @@ public class TreatTests : SceneTest
         Tap(treat, "_ChangeCand", 0);
         Assert.Same(scene._myCandprite[0], scene._myCan[1].GetComponent<SpriteRenderer>().sprite);
         Assert.True(next.GetComponent<UnityEngine.UI.Button>().enabled);
+
+        Tap(treat, "NextFun");
+        Host.Run(1.5f);
+        Tap(treat, "_ChangeCand", 2);
+        Assert.False(next.GetComponent<UnityEngine.UI.Button>().enabled);
     }
 
     [Fact]
