@@ -26,8 +26,7 @@ public class Drag1 : MonoBehaviour
 		Vector3 position = new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z);
 		// The offset from OnMouseDown keeps the grab point under the cursor instead of snapping
 		// the object's centre to it.
-		Vector3 vector = Camera.main.ScreenToWorldPoint(position) + this.offset;
-		base.transform.position = vector;
+		base.transform.position = Camera.main.ScreenToWorldPoint(position) + this.offset;
 		if (this.ActionMoveEvent != null)
 		{
 			this.ActionMoveEvent();

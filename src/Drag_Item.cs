@@ -37,7 +37,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
 
 	public void OnPointerDown(PointerEventData eventData)
 	{
-		this.firstPressPos = new Vector2((float)Input.mousePosition.x, (float)Input.mousePosition.y);
+		this.firstPressPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
 		this.objGen = true;
 		this.objDrag = false;
 		// Setting inst false allows one spawn for this press; it turns true again once a copy is
@@ -62,7 +62,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
 	{
 		if (this.objGen && !this.objDrag)
 		{
-			this.secondPressPos = new Vector2((float)Input.mousePosition.x, (float)Input.mousePosition.y);
+			this.secondPressPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
 			this.currentSwip = new Vector2(this.secondPressPos.x - this.firstPressPos.x, this.secondPressPos.y - this.firstPressPos.y);
 			if (!this.inst)
 			{
@@ -71,7 +71,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
 					// A down swipe must cover more than a quarter of the screen height, e.g. over
 					// 270 px on a 1080 px screen. Its direction must also be within 30 degrees of
 					// straight down, since normalized |x| < 0.5.
-					if ((float)this.currentSwip.y < (float)(Screen.height / 4 * -1))
+					if (this.currentSwip.y < Screen.height / 4 * -1)
 					{
 						this.currentSwip.Normalize();
 						if (this.currentSwip.y < 0f && this.currentSwip.x > -0.5f && this.currentSwip.x < 0.5f)
@@ -81,7 +81,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
 							{
 								this.inst = true;
 								this.objGen = false;
-								this.move = UnityEngine.Object.Instantiate<GameObject>(this.preFabInst, Input.mousePosition, Quaternion.identity) as GameObject;
+								this.move = UnityEngine.Object.Instantiate<GameObject>(this.preFabInst, Input.mousePosition, Quaternion.identity);
 								this.move.transform.localScale = this.scl;
 							}
 						}
@@ -89,7 +89,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
 				}
 				else if (this.up)
 				{
-					if ((float)this.currentSwip.y > (float)(Screen.height / 4))
+					if (this.currentSwip.y > Screen.height / 4)
 					{
 						this.currentSwip.Normalize();
 						if (this.currentSwip.y > 0f && this.currentSwip.x > -0.5f && this.currentSwip.x < 0.5f)
@@ -99,7 +99,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
 							{
 								this.inst = true;
 								this.objGen = false;
-								this.move = UnityEngine.Object.Instantiate<GameObject>(this.preFabInst, Input.mousePosition, Quaternion.identity) as GameObject;
+								this.move = UnityEngine.Object.Instantiate<GameObject>(this.preFabInst, Input.mousePosition, Quaternion.identity);
 								this.move.transform.localScale = this.scl;
 							}
 						}
@@ -107,7 +107,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
 				}
 				else if (this.left)
 				{
-					if ((float)this.currentSwip.x < (float)(Screen.width / 4 * -1))
+					if (this.currentSwip.x < Screen.width / 4 * -1)
 					{
 						this.currentSwip.Normalize();
 						if (this.currentSwip.x < 0f && this.currentSwip.y > -0.5f && this.currentSwip.y < 0.5f)
@@ -118,7 +118,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
 								this.inst = true;
 								this.objGen = false;
 								this.objDrag = true;
-								this.move = UnityEngine.Object.Instantiate<GameObject>(this.preFabInst, Input.mousePosition, Quaternion.identity) as GameObject;
+								this.move = UnityEngine.Object.Instantiate<GameObject>(this.preFabInst, Input.mousePosition, Quaternion.identity);
 								this.move.transform.localScale = this.scl;
 							}
 						}
@@ -127,7 +127,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
 				else if (this.right)
 				{
 					Debug.Log("1");
-					if ((float)this.currentSwip.x > (float)(Screen.width / 4))
+					if (this.currentSwip.x > Screen.width / 4)
 					{
 						Debug.Log("2");
 						this.currentSwip.Normalize();
@@ -138,7 +138,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
 							{
 								this.inst = true;
 								this.objGen = false;
-								this.move = UnityEngine.Object.Instantiate<GameObject>(this.preFabInst, Input.mousePosition, Quaternion.identity) as GameObject;
+								this.move = UnityEngine.Object.Instantiate<GameObject>(this.preFabInst, Input.mousePosition, Quaternion.identity);
 								this.move.transform.localScale = this.scl;
 							}
 						}
@@ -155,8 +155,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
 			// z is forced to 0 so the copy lies on the sprite plane whatever depth the conversion
 			// returns.
 			Vector3 vector = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			Vector3 position = new Vector3(vector.x, vector.y, 0f);
-			this.move.transform.position = position;
+			this.move.transform.position = new Vector3(vector.x, vector.y, 0f);
 			this.srct.enabled = false;
 		}
 	}
