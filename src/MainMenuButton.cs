@@ -13,7 +13,7 @@ public class MainMenuButton : MonoBehaviour {
     /// <summary>
     /// While true, Escape closes the dialog instead of opening one.
     /// </summary>
-    bool DialgouOpen = false;
+    bool DialogOpen = false;
     public static AudioClip audio1;
     public static AudioClip audio2;
 
@@ -29,7 +29,7 @@ public class MainMenuButton : MonoBehaviour {
         // exit panel; from 1 it closes everything.
         if (Input.GetKeyUp(KeyCode.Escape))
         {
-            if (!DialgouOpen)
+            if (!DialogOpen)
             {
                 if (Application.loadedLevel == 1)
                 {
@@ -64,7 +64,7 @@ public class MainMenuButton : MonoBehaviour {
     {
         ClickSounds();
         // Set before the panels change, so the next Escape closes instead of opening.
-        DialgouOpen = true;
+        DialogOpen = true;
         DisableAllButtons();
         ExistPanel.SetActive(true);
         InAppBuy.SetActive(false);
@@ -73,7 +73,7 @@ public class MainMenuButton : MonoBehaviour {
     public void InAppBuyShow()
     {
         // There is no ClickSounds call here, but DisableAllButtons plays one.
-        DialgouOpen = true;
+        DialogOpen = true;
         DisableAllButtons();
         ExistPanel.SetActive(false);
         InAppBuy.SetActive(true);
@@ -82,7 +82,7 @@ public class MainMenuButton : MonoBehaviour {
     public void RateUsShow()
     {
         ClickSounds();
-        DialgouOpen = true;
+        DialogOpen = true;
         DisableAllButtons();
         ExistPanel.SetActive(false);
         InAppBuy.SetActive(false);
@@ -96,7 +96,7 @@ public class MainMenuButton : MonoBehaviour {
 
     public void HideAllPanel()
     {
-        DialgouOpen = false;
+        DialogOpen = false;
         PlayerPrefs.SetInt("escbtn", 0);
         EnableAllButons();
         ExistPanel.SetActive(false);

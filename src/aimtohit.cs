@@ -9,7 +9,7 @@ public class aimtohit : MonoBehaviour {
     private Vector3 _mouseOffset;
     private Vector3 _rotation;
     private bool _isRotating;
-    private bool _s;
+    private bool _canSwing;
     public GameObject pumpkin1, pumpkin2;
     public Sprite _pumpkinOpen;
      public Sprite[] _gifts;
@@ -30,7 +30,7 @@ public class aimtohit : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-        _s = true;
+        _canSwing = true;
         _sensitivity = 0.4f;
         _rotation = Vector3.zero;
     }
@@ -66,8 +66,8 @@ public class aimtohit : MonoBehaviour {
 
     void OnMouseDown()
     {
-        // _s is cleared on the first release, so only one swing per scene is allowed.
-        if (_s)
+        // _canSwing is cleared on the first release, so only one swing per scene is allowed.
+        if (_canSwing)
         {
             _isRotating = true;
         }
@@ -81,7 +81,7 @@ public class aimtohit : MonoBehaviour {
         gameObject.transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().enabled = true;
         gameObject.transform.GetChild(0).gameObject.GetComponent<Animator>().enabled = true;
         // Each release starts another hit_object run, so this runs on every mouse-up.
-        _s = false;
+        _canSwing = false;
         StartCoroutine("hit_object");
     }
 

@@ -5,7 +5,7 @@ public class costumeselection : MonoBehaviour {
 
  public static   int _costume;
 	public GameObject _next;
-	bool _mybool=false;
+	bool _nextShown=false;
 	/// <summary>
 	/// _costume is static, so the choice carries across scene loads. _next jumps in only on the
 	/// first pick.
@@ -14,10 +14,10 @@ public class costumeselection : MonoBehaviour {
 	{
 		MainMenuButton.ClickSounds();
 		_costume=myCos;
-		if(!_mybool)
+		if(!_nextShown)
 		{
 			_next.transform.DOJump(new Vector3(2.51f,3.06f,0),3,1,1,false);
-			_mybool=true;
+			_nextShown=true;
 		}
 	}
 

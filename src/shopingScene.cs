@@ -3,14 +3,14 @@ using UnityEngine;
 public class shopingScene : MonoBehaviour {
 
 		public GameObject bg;
-		private int a;
+		private int trollyItem;
 		// Use this for initialization
 		void Start () {
-				// Integer Random.Range excludes the upper bound, so a is 1, 2 or 3 and trolley
-				// child 0 is never switched on.
-				a=Random.Range(1,4);
+				// Integer Random.Range excludes the upper bound, so trollyItem is 1, 2 or 3
+				// and trolley child 0 is never switched on.
+				trollyItem=Random.Range(1,4);
 				
-				GameObject.Find("trolly").transform.GetChild(a).gameObject.SetActive(true);
+				GameObject.Find("trolly").transform.GetChild(trollyItem).gameObject.SetActive(true);
 		}
 		
 		// Update is called once per frame
