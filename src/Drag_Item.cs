@@ -197,16 +197,16 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
 						}
 					}
 				}
-				this.MyElsePart();
+				this.DropMissedCopy();
 			}
 			else
 			{
-				this.MyElsePart();
+				this.DropMissedCopy();
 			}
 		}
 	}
 
-	private void MyElsePart()
+	private void DropMissedCopy()
 	{
 
 		// A missed drop gets physics, shrinks and spins for half a second, then is destroyed after

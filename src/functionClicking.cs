@@ -21,9 +21,9 @@ public class functionClicking : MonoBehaviour
     void OnClickFuntion()
     {
         // Random local landing spot inside the trolly, picked per tap.
-        float Ran = Random.Range(-0.14f, 0.57f);
+        float x = Random.Range(-0.14f, 0.57f);
         MainMenuButton.ClickSounds();
-        float Ran1 = Random.Range(-0.4f, -0.11f);
+        float y = Random.Range(-0.4f, -0.11f);
         MainMenuButton.apriciationSounds(); 
         GameObject.Find("myPart").GetComponent<ParticleSystem>().Play();
         // Raises the item above other sprites so it draws in front of the cart.
@@ -32,7 +32,7 @@ public class functionClicking : MonoBehaviour
         transform.parent = GameObject.Find("trolly").transform;
         // Disabling the button stops a second tap from re-running the jump.
         GetComponent<tk2dButton>().enabled = false;
-        transform.DOLocalJump(new Vector3(Ran, Ran1, 0), 1, 1, 1);
+        transform.DOLocalJump(new Vector3(x, y, 0), 1, 1, 1);
         iTween.ScaleTo(gameObject, iTween.Hash("scale", new Vector3(0.4f, 0.4f, 1), "time", 1f, "Easetype", iTween.EaseType.easeInOutBack));
     }
 }

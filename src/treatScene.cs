@@ -29,11 +29,11 @@ public class treatScene : MonoBehaviour {
 		
 		}
 		
-		 public void selectChar_Cand(int a)
+		 public void selectChar_Cand(int panel)
 		{
 				MainMenuButton.ClickSounds ();
 				// A value of 1 shows the kid panel; any other value shows the candy panel.
-				if(a==1)
+				if(panel==1)
 				{
 						_kidPanel.SetActive(true);
 						_canPanel.SetActive(false);
